@@ -1,0 +1,37 @@
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System;
+using System.Xml.Schema;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using FenviTec.Publisher.Data.Interfaces;
+namespace FenviTec.Publisher.Data.DataEntities
+{
+	/// <remarks/>
+	[GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(AnonymousType=true)]
+	[XmlRootAttribute(Namespace="", IsNullable=false)]
+	public class Logs: IDataEntities<LogsLog>
+	{
+		
+		private LogsLog[] itemsField;
+		
+		/// <remarks/>
+		[XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, ElementName="Log")]
+
+		public LogsLog[] Items
+        {
+			get
+            {
+				return this.itemsField;
+			}
+			set
+            {
+				this.itemsField = value;
+			}
+		}
+	}
+}
