@@ -34,4 +34,45 @@ namespace FenviTec.Publisher.Data.DataEntities
 			}
 		}
 	}
+
+	/// <remarks/>
+	[GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+	[SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(AnonymousType=true)]
+	public partial class LogsLog : IDataEntity
+	{
+		private int idField;
+
+		private bool idFieldSpecified;
+
+		/// <remarks/>
+		[XmlAttributeAttribute()]
+		public int ID
+		{
+			get
+			{
+				return this.idField;
+			}
+			set
+			{
+				this.idField = value;
+			}
+		}
+
+		/// <remarks/>
+		[XmlIgnoreAttribute()]
+		public bool IDSpecified
+		{
+			get
+			{
+				return this.idFieldSpecified;
+			}
+			set
+			{
+				this.idFieldSpecified = value;
+			}
+		}
+	}
 }

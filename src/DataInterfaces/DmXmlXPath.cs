@@ -397,9 +397,10 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         /// </returns>
         private TChild SelectChild(XPathExpression xpathExpr)
         {
-            // If nothing matches, SelectChildNode returns null and the import in
-            // CreateChildFromNode fails.
-            return CreateChildFromNode(this.SelectChildNode(xpathExpr));
+            // If nothing matches, SelectChildNode returns null and so does this, as the other
+            // data managers do.
+            var node = this.SelectChildNode(xpathExpr);
+            return node == null ? default(TChild) : CreateChildFromNode(node);
         }
 
         /// <summary>
