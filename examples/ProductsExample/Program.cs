@@ -1,14 +1,27 @@
 using System;
+using System.IO;
 using FenviTec.Publisher.Data.DataEntities;
 using FenviTec.Publisher.Data.DataManagers;
 
 /// <summary>
 /// Uses the library as a page would: the store is the one the DataManager app setting names.
+/// With an argument, runs with that config file (e.g. Sql.config) instead of App.config.
 /// </summary>
 public static class Program
 {
-    public static void Main()
+    public static void Main(string[] args)
     {
+        if (args.Length > 0)
+        {
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, args[0])
+            };
+            AppDomain.CreateDomain("example", null, setup).ExecuteAssembly(typeof(Program).Assembly.Location);
+            return;
+        }
+
         var products = new EmProducts();
 
         // Start from an empty product list, so that each run prints the same.

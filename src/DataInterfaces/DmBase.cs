@@ -148,10 +148,9 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                         // when one contains another.
                         if (argumentArray[argumentCount].IndexOf(Argument.ExpressionOperators[expOpCount]) > 0)
                         {
-                            // Split on the operator's characters treats each character separately.
-                            // A two-character operator therefore leaves an empty middle piece, and
-                            // only split[0] and split[1] are read.
-                            string[] split = argumentArray[argumentCount].Split(Argument.ExpressionOperators[expOpCount].ToCharArray());
+                            // Split on the whole operator, so a two-character operator such as
+                            // ">=" leaves the field in split[0] and the value in split[1].
+                            string[] split = argumentArray[argumentCount].Split(new[] { Argument.ExpressionOperators[expOpCount] }, StringSplitOptions.None);
                             var originalFieldName = split[0].Trim();
                             var dataStoreFieldName = GetDataStoreFieldName<TParent, TChild>(originalFieldName);
 

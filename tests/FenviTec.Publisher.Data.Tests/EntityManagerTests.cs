@@ -14,15 +14,16 @@ namespace FenviTec.Publisher.Data.Tests
         private static EmProducts AddProducts()
         {
             var products = new EmProducts();
-            products.Insert(new ProductsProduct { ProductCode = "WIDGET", ProductName = "Widget", SellPrice = 2.50M, LocationID = 1 });
-            products.Insert(new ProductsProduct { ProductCode = "GADGET", ProductName = "Gadget", SellPrice = 9.99M, LocationID = 1 });
-            products.Insert(new ProductsProduct { ProductCode = "GIZMO", ProductName = "Gizmo", SellPrice = 5.00M, LocationID = 2 });
+            products.Insert(new ProductsProduct { ProductCode = "WIDGET", ProductName = "Widget", SellPrice = 2.50M, LocationID = 1, LastUpdatedDateTime = new DateTime(2012, 11, 8, 10, 0, 0) });
+            products.Insert(new ProductsProduct { ProductCode = "GADGET", ProductName = "Gadget", SellPrice = 9.99M, LocationID = 1, LastUpdatedDateTime = new DateTime(2012, 11, 9, 13, 30, 0) });
+            products.Insert(new ProductsProduct { ProductCode = "GIZMO", ProductName = "Gizmo", SellPrice = 5.00M, LocationID = 2, LastUpdatedDateTime = new DateTime(2012, 11, 10, 9, 0, 0) });
             return products;
         }
 
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void InsertGivesTheNextIdAndSelectByIdReadsItBack(string store)
         {
             Stores.Run(store, () =>
@@ -42,6 +43,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void SelectChildByKeyFindsByTheKeyFieldAndReportsAMiss(string store)
         {
             Stores.Run(store, () =>
@@ -53,12 +55,15 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Null(products.Message);
                 Assert.Null(products.SelectChildByKey("NOTHING"));
                 Assert.Equal("Child not found by key NOTHING", products.Message);
+                Assert.Equal(3, products.SelectChildByFieldValue("ProductCode", "GIZMO").ID);
+                Assert.Null(products.SelectChildByFieldValue("ProductCode", "NOTHING"));
             });
         }
 
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void FilterExpressionsCombineConditionsWithEachOperator(string store)
         {
             Stores.Run(store, () =>
@@ -73,6 +78,8 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal("GIZMO,WIDGET", codes("SellPrice <= 5"));
                 Assert.Equal("WIDGET", codes("SellPrice < 5 and LocationID = 1"));
                 Assert.Equal("GIZMO", codes("ProductCode=GIZMO"));
+                Assert.Equal("GADGET,GIZMO", codes("LastUpdatedDateTime >= 2012-11-09 13:30:00"));
+                Assert.Equal("WIDGET", codes("LastUpdatedDateTime < 2012-11-09"));
                 Assert.Equal("Widget", products.SelectChildByFilterExpressions("ID=1").ProductName);
                 Assert.Null(products.SelectChildByFilterExpressions("ProductCode=NOTHING"));
             });
@@ -81,6 +88,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void SelectSortsTheFilteredChildrenBothWays(string store)
         {
             Stores.Run(store, () =>
@@ -97,6 +105,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void UpdateMergesOntoTheStoredRecord(string store)
         {
             Stores.Run(store, () =>
@@ -119,6 +128,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void DeleteRemovesByIdAndByFilter(string store)
         {
             Stores.Run(store, () =>
@@ -135,6 +145,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void ExistenceChecksLeaveTheRecordItselfOut(string store)
         {
             Stores.Run(store, () =>
@@ -153,6 +164,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void GetNewMaxValueCountsWithinOneParentKey(string store)
         {
             Stores.Run(store, () =>

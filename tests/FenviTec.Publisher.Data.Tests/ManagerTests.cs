@@ -14,6 +14,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void ProductsAreFoundByCodeAndLocationAndADuplicateIdIsRefused(string store)
         {
             Stores.Run(store, () =>
@@ -35,6 +36,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void PriceInsertStampsTheTimeOnlyWhenUnset(string store)
         {
             Stores.Run(store, () =>
@@ -53,6 +55,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void TransactionHeadersTakeTheNextInvoiceNoAndBuildATranRef(string store)
         {
             Stores.Run(store, () =>
@@ -99,6 +102,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void PriceHistoriesComeWithTheirPriceAndProductNames(string store)
         {
             Stores.Run(store, () =>
@@ -118,6 +122,7 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("Xml")]
         [InlineData("Linq")]
+        [InlineData("Sql")]
         public void TransactionDetailsJoinTheirHeaderProductAndPrice(string store)
         {
             Stores.Run(store, () =>
@@ -133,7 +138,7 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal("Smith", line.Surname);
                 Assert.Equal(3M, line.Units);
 
-                var lines = details.Select("Amount", SortOrder.Descending, "InvoiceNo=1");
+                var lines = details.Select("Amount", SortOrder.Descending, "Units>=1");
                 Assert.Equal(new[] { 2, 1 }, lines.Select(l => l.ID));
                 Assert.Null(details.SelectChildById(9));
             });

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using SqlServerStandIn;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,15 +11,35 @@ namespace FenviTec.Publisher.Data.Tests
 {
     /// <summary>
     /// Runs a test body inside an application domain whose config file selects one store, as a
-    /// site's config does: Xml (DmXmlXPath), Linq (DmXmlLinq) or Sql (DmDbSql). The store is
-    /// emptied before each body. Bodies must not capture variables, so they can cross domains.
+    /// site's config does: Xml (DmXmlXPath), Linq (DmXmlLinq) or Sql (DmDbSql, on the SQL Server
+    /// stand-in). The store is emptied before each body. Bodies must not capture variables, so
+    /// they can cross domains.
     /// </summary>
     public static class Stores
     {
+        /// <summary>
+        /// The port of the SQL Server stand-in, as Stores/Sql.config names it.
+        /// </summary>
+        private const int SqlPort = 14331;
+
         private static readonly Dictionary<string, StoreRunner> Runners = new Dictionary<string, StoreRunner>();
+
+        private static TdsServer _sqlServer;
 
         public static void Run(string store, CrossAppDomainDelegate body)
         {
+            if (store.StartsWith("Sql"))
+            {
+                // A fresh database for each body: the stand-in starts anew from the schema.
+                if (_sqlServer != null)
+                {
+                    _sqlServer.Dispose();
+                }
+
+                var schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Schema.sql"));
+                _sqlServer = TdsServer.Start(SqlPort, new SqlEngine("Publisher", schema));
+            }
+
             StoreRunner runner;
             if (!Runners.TryGetValue(store, out runner))
             {
@@ -62,6 +83,11 @@ namespace FenviTec.Publisher.Data.Tests
 
         private static void Reset()
         {
+            if (ConfigurationManager.AppSettings["DataManager"] == "DmDbSql")
+            {
+                return;
+            }
+
             var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["DataStoreName"]);
             Directory.CreateDirectory(folder);
             foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data"), "*.xml"))
