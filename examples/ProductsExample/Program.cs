@@ -45,5 +45,8 @@ public static class Program
         Console.WriteLine("Updated: {0} {1} {2}", updated.ID, updated.ProductName, updated.SellPrice);
 
         Console.WriteLine("Deleted {0} product(s); {1} left", products.DeleteChild(gadgetId), products.SelectAllChildren().Items.Length);
+
+        // People are registered by a page: inside a request of the hosted site (Web.config).
+        Console.Write(RegistrationSite.RequestRegistration());
     }
 }

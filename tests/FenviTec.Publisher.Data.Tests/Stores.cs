@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Web;
+using System.Web.Hosting;
 using SqlServerStandIn;
 using Xunit;
 
@@ -12,8 +14,8 @@ namespace FenviTec.Publisher.Data.Tests
     /// <summary>
     /// Runs a test body inside an application domain whose config file selects one store, as a
     /// site's config does: Xml (DmXmlXPath), Linq (DmXmlLinq) or Sql (DmDbSql, on the SQL Server
-    /// stand-in). The store is emptied before each body. Bodies must not capture variables, so
-    /// they can cross domains.
+    /// stand-in); WebXml and WebSql run it in an ASP.NET application, inside a request. The store
+    /// is emptied before each body. Bodies must not capture variables, so they can cross domains.
     /// </summary>
     public static class Stores
     {
@@ -28,7 +30,7 @@ namespace FenviTec.Publisher.Data.Tests
 
         public static void Run(string store, CrossAppDomainDelegate body)
         {
-            if (store.StartsWith("Sql"))
+            if (store.Contains("Sql"))
             {
                 // A fresh database for each body: the stand-in starts anew from the schema.
                 if (_sqlServer != null)
@@ -43,21 +45,56 @@ namespace FenviTec.Publisher.Data.Tests
             StoreRunner runner;
             if (!Runners.TryGetValue(store, out runner))
             {
-                var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                var domain = AppDomain.CreateDomain(store, null, new AppDomainSetup
-                {
-                    ApplicationBase = baseDirectory,
-                    ConfigurationFile = Path.Combine(baseDirectory, "Stores", store + ".config")
-                });
-                runner = (StoreRunner)domain.CreateInstanceAndUnwrap(typeof(StoreRunner).Assembly.FullName, typeof(StoreRunner).FullName);
+                runner = store.StartsWith("Web") ? CreateWebApplication(store) : CreateDomain(store);
                 Runners.Add(store, runner);
             }
 
-            var error = runner.Run(body);
+            var error = runner.Run(body, store.StartsWith("Web"));
             if (error != null)
             {
                 throw new Exception(error);
             }
+        }
+
+        private static StoreRunner CreateDomain(string store)
+        {
+            var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            var domain = AppDomain.CreateDomain(store, null, new AppDomainSetup
+            {
+                ApplicationBase = baseDirectory,
+                ConfigurationFile = Path.Combine(baseDirectory, "Stores", store + ".config")
+            });
+            return (StoreRunner)domain.CreateInstanceAndUnwrap(typeof(StoreRunner).Assembly.FullName, typeof(StoreRunner).FullName);
+        }
+
+        /// <summary>
+        /// An ASP.NET application in a folder of its own: the store's config is its Web.config and
+        /// the test build is its bin folder.
+        /// </summary>
+        private static StoreRunner CreateWebApplication(string store)
+        {
+            var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            var site = Path.Combine(baseDirectory, store);
+            foreach (var folder in new[] { "bin", "App_Data", "Sql" })
+            {
+                Directory.CreateDirectory(Path.Combine(site, folder));
+            }
+
+            foreach (var file in Directory.GetFiles(baseDirectory, "*.dll"))
+            {
+                File.Copy(file, Path.Combine(site, "bin", Path.GetFileName(file)), true);
+            }
+
+            foreach (var folder in new[] { "App_Data", "Sql" })
+            {
+                foreach (var file in Directory.GetFiles(Path.Combine(baseDirectory, folder)))
+                {
+                    File.Copy(file, Path.Combine(site, folder, Path.GetFileName(file)), true);
+                }
+            }
+
+            File.Copy(Path.Combine(baseDirectory, "Stores", store + ".config"), Path.Combine(site, "Web.config"), true);
+            return (StoreRunner)ApplicationHost.CreateApplicationHost(typeof(StoreRunner), "/", site);
         }
     }
 
@@ -67,11 +104,16 @@ namespace FenviTec.Publisher.Data.Tests
     /// </summary>
     public sealed class StoreRunner : MarshalByRefObject
     {
-        public string Run(CrossAppDomainDelegate body)
+        public string Run(CrossAppDomainDelegate body, bool inRequest)
         {
             try
             {
                 Reset();
+                if (inRequest)
+                {
+                    return RunInRequest(body);
+                }
+
                 body();
                 return null;
             }
@@ -79,6 +121,18 @@ namespace FenviTec.Publisher.Data.Tests
             {
                 return exception.ToString();
             }
+        }
+
+        /// <summary>
+        /// Runs the body as the handler of a request. Kept apart from Run: touching System.Web's
+        /// hosting classes in a plain domain makes its app settings read as null under Mono.
+        /// </summary>
+        private static string RunInRequest(CrossAppDomainDelegate body)
+        {
+            StoreRequestHandler.Body = body;
+            StoreRequestHandler.Error = null;
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest("run.test", string.Empty, new StringWriter()));
+            return StoreRequestHandler.Error;
         }
 
         private static void Reset()
@@ -99,6 +153,34 @@ namespace FenviTec.Publisher.Data.Tests
         public override object InitializeLifetimeService()
         {
             return null;
+        }
+    }
+
+    /// <summary>
+    /// Runs the body of a web-hosted test as the handler of its request (Web.config maps *.test
+    /// to it), so that HttpContext.Current is that request.
+    /// </summary>
+    public sealed class StoreRequestHandler : IHttpHandler
+    {
+        public static CrossAppDomainDelegate Body { get; set; }
+
+        public static string Error { get; set; }
+
+        public bool IsReusable
+        {
+            get { return false; }
+        }
+
+        public void ProcessRequest(HttpContext context)
+        {
+            try
+            {
+                Body();
+            }
+            catch (Exception exception)
+            {
+                Error = exception.ToString();
+            }
         }
     }
 }
