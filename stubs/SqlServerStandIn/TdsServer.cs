@@ -298,23 +298,15 @@ namespace SqlServerStandIn
                 parameters.Add(new KeyValuePair<string, object>(parameterName, ReadValue(reader)));
             }
 
-            List<StatementResult> results;
-            if (string.Equals(name, "sp_executesql", StringComparison.OrdinalIgnoreCase))
+            // sp_executesql takes the statement and its parameter declarations before the values.
+            var executeSql = string.Equals(name, "sp_executesql", StringComparison.OrdinalIgnoreCase);
+            var arguments = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            for (var i = executeSql ? 2 : 0; i < parameters.Count; i++)
             {
-                var arguments = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                for (var i = 2; i < parameters.Count; i++)
-                {
-                    arguments[parameters[i].Key] = parameters[i].Value;
-                }
+                arguments[parameters[i].Key] = parameters[i].Value;
+            }
 
-                results = _engine.Execute((string)parameters[0].Value, arguments);
-            }
-            else
-            {
-                var arguments = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-                parameters.ForEach(p => arguments[p.Key] = p.Value);
-                results = _engine.ExecuteProcedure(name, arguments);
-            }
+            var results = executeSql ? _engine.Execute((string)parameters[0].Value, arguments) : _engine.ExecuteProcedure(name, arguments);
 
             var failed = WriteResults(reply, results, 0xFF);
             reply.Token(0x79, w => w.Write(failed ? -6 : 0));
