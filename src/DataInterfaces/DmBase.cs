@@ -2,8 +2,10 @@ namespace FenviTec.Publisher.Data.DataInterfaces
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Reflection;
     using System.Text;
+    using System.Text.RegularExpressions;
     using FenviTec.Publisher.Common.App;
     using FenviTec.Publisher.Data.Interfaces;
 
@@ -131,11 +133,11 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                 return null;
             }
 
-            const string SqlAnd = "and";
-            var argumentsSplitDelimiters = new[] { SqlAnd };
-            // The split uses the lowercase text "and" anywhere in the string, including inside
-            // names or values, and is case-sensitive, so "AND" is not a separator.
-            var argumentArray = filterExpressions.Split(argumentsSplitDelimiters, StringSplitOptions.RemoveEmptyEntries);
+            const string SqlAnd = @"\s+and\s+";
+            // The split uses the lowercase word "and" between spaces, so names or values that
+            // contain the letters, such as "Brandy", stay whole; it is case-sensitive, so "AND"
+            // is not a separator.
+            var argumentArray = Regex.Split(filterExpressions, SqlAnd).Where(argument => argument.Length > 0).ToArray();
 
             if (argumentArray.Length > 0)
             {

@@ -900,6 +900,12 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         /// </returns>
         public bool IsChildExistByFieldValue<T>(int id, string fieldName, T fieldValue)
         {
+            // A null value is never in use, as on the SQL store.
+            if (fieldValue == null)
+            {
+                return false;
+            }
+
             var sb = new StringBuilder();
             // The value is put into the XPath as written, so any quoting a string needs must
             // already be in fieldValue.

@@ -310,16 +310,16 @@ namespace FenviTec.Publisher.Data.DataManagers
         /// <returns>updated rows</returns>
         public int UpdateChild(TChild child, int parentNodeId, int preceedingSiblingNodeId)
         {
-            // UpdateChildFields replaces Child with the stored copy merged with the new values;
-            // from here on Child, not the argument, is what gets written.
-            UpdateChildFields(child);
-            TChild dbchild = Child;
             // An ID of zero or less cannot match a stored row, so it returns 0 without touching
-            // the data manager.
-            if (dbchild.ID > 0)
+            // the data manager; an ID that no row has returns 0 as well. Both are checked before
+            // the merge, which needs the stored copy.
+            if (child.ID > 0)
             {
-                if (ChildExistsById(Child.ID))
+                if (ChildExistsById(child.ID))
                 {
+                    // UpdateChildFields replaces Child with the stored copy merged with the new
+                    // values; from here on Child, not the argument, is what gets written.
+                    UpdateChildFields(child);
                     return _dataManager.UpdateChild(Child, parentNodeId, preceedingSiblingNodeId);
                 }
             }
@@ -413,9 +413,9 @@ namespace FenviTec.Publisher.Data.DataManagers
 
             TParent entityFromRepository = SelectChildrenByFilterExpressions(FilterExpressions);
 
-            // A null Items collection returns null rather than an empty array; an empty collection
-            // returns an empty array.
-            if (entityFromRepository.Items == null)
+            // A null parent (the XML store when nothing matches) or a null Items collection returns
+            // null rather than an empty array; an empty collection returns an empty array.
+            if (Equals(entityFromRepository, default(TParent)) || entityFromRepository.Items == null)
             {
                 return null;
             }

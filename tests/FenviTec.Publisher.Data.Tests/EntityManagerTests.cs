@@ -82,6 +82,8 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal("WIDGET", codes("LastUpdatedDateTime < 2012-11-09"));
                 Assert.Equal("Widget", products.SelectChildByFilterExpressions("ID=1").ProductName);
                 Assert.Null(products.SelectChildByFilterExpressions("ProductCode=NOTHING"));
+                products.Insert(new ProductsProduct { ProductCode = "BRANDY", ProductName = "Brandy", LocationID = 1 });
+                Assert.Equal("BRANDY", codes("ProductName=Brandy and LocationID=1"));
             });
         }
 
@@ -93,8 +95,10 @@ namespace FenviTec.Publisher.Data.Tests
         {
             Stores.Run(store, () =>
             {
+                Assert.Null(new EmProducts().Select(null, null, null));
                 var products = AddProducts();
 
+                Assert.Null(products.Select(null, null, "ProductCode=NOTHING"));
                 Assert.Equal(new[] { "GADGET", "GIZMO", "WIDGET" }, products.Select("ProductCode", SortOrder.Ascending, null).Select(p => p.ProductCode));
                 Assert.Equal(new[] { "GADGET", "WIDGET" }, products.Select("SellPrice", SortOrder.Descending, "LocationID=1").Select(p => p.ProductCode));
                 Assert.Equal(new[] { 3, 2, 1 }, products.Select(null, SortOrder.Descending, null).Select(p => p.ID));
@@ -117,6 +121,8 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal(3.00M, updated.SellPrice);
                 Assert.Equal("new price", updated.ProductNotes);
                 Assert.Equal("WIDGET", updated.ProductCode);
+                Assert.Equal(0, products.Update(new ProductsProduct { ID = 0, ProductName = "None" }));
+                Assert.Equal(0, products.Update(new ProductsProduct { ID = 999, ProductName = "None" }));
 
                 Assert.Equal(2, products.UpdateOrInsertChild(new ProductsProduct { ID = 2, ProductName = "Gadget 2" }, 0, 0));
                 Assert.Equal("Gadget 2", products.SelectChildById(2).ProductName);

@@ -57,6 +57,7 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Contains("This email address is already in use.", people.Message);
                 Assert.Contains("This mobile number is already in use.", people.Message);
                 Assert.Equal(2, people.InsertPerson(NewPerson("sam", "sam@example.org", "07700900002"), "s3cret"));
+                Assert.Equal(3, people.InsertPerson(new PeoplePerson { Username = "cy", Name = "Cy" }, "pw123"));
             });
         }
 
