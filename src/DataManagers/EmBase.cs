@@ -310,10 +310,10 @@ namespace FenviTec.Publisher.Data.DataManagers
         /// <returns>updated rows</returns>
         public int UpdateChild(TChild child, int parentNodeId, int preceedingSiblingNodeId)
         {
-            // An ID of zero or less cannot match a stored row, so it returns 0 without touching
-            // the data manager; an ID that no row has returns 0 as well. Both are checked before
-            // the merge, which needs the stored copy.
-            if (child.ID > 0)
+            // A null child, or an ID of zero or less, cannot match a stored row, so it returns 0
+            // without touching the data manager; an ID that no row has returns 0 as well. Both are
+            // checked before the merge, which needs the stored copy.
+            if (child != null && child.ID > 0)
             {
                 if (ChildExistsById(child.ID))
                 {
@@ -613,25 +613,21 @@ namespace FenviTec.Publisher.Data.DataManagers
         /// <returns>true or false</returns>
         public virtual bool IsUnique(TChild childToTest)
         {
-            // The default is true, so a child whose key field is absent, or whose key value is
-            // empty, counts as unique.
+            // The default is true, so a child whose key property is absent, or whose key value is
+            // null or empty, counts as unique.
             var isUnique = true;
             Type childType = childToTest.GetType();
             if (!string.IsNullOrEmpty(KeyFieldName))
             {
-                // GetField looks up a public field, not a property, so entities that expose the
-                // key only as a property never reach the data manager check.
-                var field = childType.GetField(KeyFieldName);
+                var property = childType.GetProperty(KeyFieldName);
 
-                if (field != null)
+                if (property != null)
                 {
-                    // The value is read with ToString, so a null key field value would throw here.
-                    var fieldValue = field.GetValue(childToTest).ToString();
+                    var fieldValue = Convert.ToString(property.GetValue(childToTest, null));
                     if (!string.IsNullOrEmpty(fieldValue))
                     {
-                        // The result of IsChildExistByFieldValue is used as the uniqueness flag as
-                        // it stands, so its meaning decides whether InsertChild proceeds.
-                        isUnique = _dataManager.IsChildExistByFieldValue(childToTest.ID, KeyFieldName, fieldValue);
+                        // Unique when no other record has this key value.
+                        isUnique = !_dataManager.IsChildExistByFieldValue(childToTest.ID, KeyFieldName, fieldValue);
                     }
                 }
             }

@@ -107,9 +107,9 @@ namespace FenviTec.Publisher.Data.DataManagers
                     newPerson.LastUpdatedDateTime = DateTime.UtcNow;
                     newPerson.LastUpdatedIP = HttpContext.Current.Request.UserHostAddress;
 
-                    if (newPerson.Active != newPerson.Active)
+                    var storedPerson = SelectChildById(newPerson.ID);
+                    if (storedPerson != null && newPerson.Active != storedPerson.Active)
                     {
-                        newPerson.Active = newPerson.Active;
                         newPerson.ActiveChangeDateTime = DateTime.UtcNow;
                     }
                     

@@ -142,7 +142,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         {
             UserMessagesUserMessage messages = UpdateEntity(newEntity);
 
-            // When no stored entity has newEntity.ID, null is passed on to the base update.
+            // When no stored entity has newEntity.ID, null is passed on and the base update returns 0.
             return base.Update(messages);
         }
 

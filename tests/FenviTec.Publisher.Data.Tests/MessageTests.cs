@@ -65,6 +65,23 @@ namespace FenviTec.Publisher.Data.Tests
                 var stored = new EmUserMessages().SelectChildByKey("EmailInUse");
                 Assert.Equal("That email address is taken.", stored.Message);
                 Assert.Equal("Registration", stored.Group);
+                Assert.Equal(0, messages.Update(new UserMessagesUserMessage { ID = 999, Message = "x" }));
+            });
+        }
+
+        [Theory]
+        [InlineData("WebXml")]
+        [InlineData("WebSql")]
+        public void ASecondMessageWithAStoredNameIsRefused(string store)
+        {
+            Stores.Run(store, () =>
+            {
+                var messages = new EmUserMessages();
+                var duplicate = new UserMessagesUserMessage { UserMessageName = "EmailInUse", Message = "Taken." };
+
+                Assert.False(messages.IsUnique(duplicate));
+                Assert.Equal(0, messages.Insert(duplicate));
+                Assert.Equal("This email address is already in use.", new EmUserMessages().SelectMessageByKey("EmailInUse"));
             });
         }
 

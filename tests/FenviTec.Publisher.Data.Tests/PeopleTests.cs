@@ -87,6 +87,30 @@ namespace FenviTec.Publisher.Data.Tests
         [Theory]
         [InlineData("WebXml")]
         [InlineData("WebSql")]
+        public void FlippingActiveStampsTheChangeTimeOnlyThen(string store)
+        {
+            Stores.Run(store, () =>
+            {
+                var people = new EmPeople();
+                var id = people.InsertPerson(NewPerson("jo", "jo@example.org", "07700900001"), "s3cret");
+                var person = people.SelectPersonById(id);
+                var unset = person.ActiveChangeDateTime;
+
+                person.Active = !person.Active;
+                Assert.Equal(id, people.UpdatePerson(person, null));
+                var stored = new EmPeople().SelectPersonById(id);
+                Assert.Equal(person.Active, stored.Active);
+                Assert.NotEqual(unset, stored.ActiveChangeDateTime);
+
+                stored.Surname = "Jones";
+                Assert.Equal(id, people.UpdatePerson(stored, null));
+                Assert.Equal(stored.ActiveChangeDateTime, new EmPeople().SelectPersonById(id).ActiveChangeDateTime);
+            });
+        }
+
+        [Theory]
+        [InlineData("WebXml")]
+        [InlineData("WebSql")]
         public void SetPasswordCheckOldKeepsThePasswordPolicy(string store)
         {
             Stores.Run(store, () =>
