@@ -144,25 +144,17 @@ namespace FenviTec.Publisher.Data.DataEntities {
         
         private bool delOrgIDFieldSpecified;
         
-        private int delOrgNameField;
-        
-        private bool delOrgNameFieldSpecified;
+        private string delOrgNameField;
         
         private int delPersonIDField;
         
         private bool delPersonIDFieldSpecified;
         
-        private int delTitleField;
+        private string delTitleField;
         
-        private bool delTitleFieldSpecified;
+        private string delNameField;
         
-        private int delNameField;
-        
-        private bool delNameFieldSpecified;
-        
-        private int delSurnameField;
-        
-        private bool delSurnameFieldSpecified;
+        private string delSurnameField;
         
         private string invTelNoField;
         
@@ -877,22 +869,12 @@ namespace FenviTec.Publisher.Data.DataEntities {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int DelOrgName {
+        public string DelOrgName {
             get {
                 return this.delOrgNameField;
             }
             set {
                 this.delOrgNameField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DelOrgNameSpecified {
-            get {
-                return this.delOrgNameFieldSpecified;
-            }
-            set {
-                this.delOrgNameFieldSpecified = value;
             }
         }
         
@@ -917,7 +899,7 @@ namespace FenviTec.Publisher.Data.DataEntities {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int DelTitle {
+        public string DelTitle {
             get {
                 return this.delTitleField;
             }
@@ -926,18 +908,8 @@ namespace FenviTec.Publisher.Data.DataEntities {
             }
         }
         
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DelTitleSpecified {
-            get {
-                return this.delTitleFieldSpecified;
-            }
-            set {
-                this.delTitleFieldSpecified = value;
-            }
-        }
-        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int DelName {
+        public string DelName {
             get {
                 return this.delNameField;
             }
@@ -946,33 +918,13 @@ namespace FenviTec.Publisher.Data.DataEntities {
             }
         }
         
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DelNameSpecified {
-            get {
-                return this.delNameFieldSpecified;
-            }
-            set {
-                this.delNameFieldSpecified = value;
-            }
-        }
-        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int DelSurname {
+        public string DelSurname {
             get {
                 return this.delSurnameField;
             }
             set {
                 this.delSurnameField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DelSurnameSpecified {
-            get {
-                return this.delSurnameFieldSpecified;
-            }
-            set {
-                this.delSurnameFieldSpecified = value;
             }
         }
         

@@ -109,7 +109,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                     // Last ditch attempt. 
                     param.DbType = (DbType)tc.ConvertFrom(theType.Name); 
                 } 
-                catch (NotSupportedException error) 
+                catch (Exception error) when (error is NotSupportedException || error is FormatException) 
                 { 
                     param.SqlDbType = SqlDbType.Variant; 
                     MessageSb.Append(error.Message); 
@@ -308,8 +308,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
             {
                 try
                 {
-                    // The command type is fixed to Text here and the cmdType argument is not used.
-                    var cmd = new SqlCommand(cmdText, DbConn) { CommandType = CommandType.Text };
+                    var cmd = new SqlCommand(cmdText, DbConn) { CommandType = cmdType };
 
                     cmd = AddParamsToCmd(cmd, paramList);
 

@@ -129,12 +129,12 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                             // Get the data store name
                             string name = reader.GetName(i);
                             // If the column is the primary key, then replace with the object id name
-                            if (name.Equals(EntityDataStorePkName, StringComparison.CurrentCultureIgnoreCase))
+                            if (name.Equals(EntityDataStorePkName, StringComparison.OrdinalIgnoreCase))
                                 name = ObjectIdName;
                             // Get the Child class's property matching the table's column's name based on the assumed 1-to-1 mapping
                             PropertyInfo p = t.GetType().GetProperty(name);
-                            // If the property is found and its type is the same as its matching columns type (its how we assume its a match)
-                            if (p != null && (p.PropertyType == reader[i].GetType()))
+                            // If the property is found and its type, or the type a nullable property holds, is the same as its matching columns type (its how we assume its a match)
+                            if (p != null && ((Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType) == reader[i].GetType()))
                                 // Set the child entity object property with the value from the reader's column
                                 p.SetValue(t, reader[i], null);
                         }

@@ -1,6 +1,7 @@
 namespace FenviTec.Publisher.Data.DataInterfaces
 {
     using System;
+    using System.Collections.Generic;
     using System.IO;
     using System.Reflection;
     using System.Text;
@@ -132,6 +133,12 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                     // The existing node is matched on the ID attribute anywhere in the document,
                     // and the first match in document order is used.
                     var childNode = xmlDoc.DocumentElement.SelectSingleNode("//*[@ID=$ID]".Replace("$ID", child.ID.ToString()));
+                    if (childNode == null)
+                    {
+                        // No node has the ID, so nothing is updated, as on the SQL store.
+                        return 0;
+                    }
+
                     var parentNode = GetParentNode(xmlDoc, parentNodeId);
 
                     try
@@ -139,31 +146,44 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                         var newChildNode = CreateNodeFromChild(child);
 
                         // This merges rather than replaces: child elements found in both nodes
-                        // take the new text, new ones are appended, and elements only in the old
-                        // node are kept.
+                        // take the new text, new ones are appended, and elements whose name is
+                        // only in the old node are kept.
                         if (newChildNode.ChildNodes.Count > 0)
                         {
+                            var matched = new List<XmlNode>();
                             foreach (XmlNode newNode in newChildNode.ChildNodes)
                             {
                                 var match = false;
                                 foreach (XmlNode oldNode in childNode.ChildNodes)
                                 {
-                                    // Elements are matched by name alone, so each new element
-                                    // overwrites every old element with the same name.
-                                    if (newNode.Name == oldNode.Name)
+                                    // Elements are matched by name, each old element once and in
+                                    // order, so the items of a repeated element keep their places.
+                                    if (!match && newNode.Name == oldNode.Name && !matched.Contains(oldNode))
                                     {
                                         if (newNode.InnerText != oldNode.InnerText)
                                         {
                                             oldNode.InnerText = newNode.InnerText;
                                         }
 
+                                        matched.Add(oldNode);
                                         match = true;
                                     }
                                 }
 
                                 if (!match)
                                 {
-                                    childNode.AppendChild(xmlDoc.ImportNode(newNode, true));
+                                    matched.Add(childNode.AppendChild(xmlDoc.ImportNode(newNode, true)));
+                                }
+                            }
+
+                            // Old items of a repeated element beyond the new ones are no longer in
+                            // the list.
+                            for (var index = childNode.ChildNodes.Count - 1; index >= 0; index--)
+                            {
+                                var oldNode = childNode.ChildNodes[index];
+                                if (!matched.Contains(oldNode) && newChildNode[oldNode.Name] != null)
+                                {
+                                    childNode.RemoveChild(oldNode);
                                 }
                             }
                         }
@@ -584,9 +604,9 @@ namespace FenviTec.Publisher.Data.DataInterfaces
             var doc = new XmlDocument();
             TChild childEntity = default(TChild);
 
-            // The node is wrapped in a root named after TParent, so the parent serializer can read
-            // it back as a one-item list.
-            var newDocEl = doc.CreateElement(typeof(TParent).Name);
+            // The node is wrapped in a root named after TParent, in the file's namespace as in the
+            // other helpers, so the parent serializer can read it back as a one-item list.
+            var newDocEl = doc.CreateElement(typeof(TParent).Name, node.OwnerDocument.DocumentElement.NamespaceURI);
             newDocEl.PrependChild(doc.ImportNode(node, true));
 
             var reader = new XmlNodeReader(newDocEl);

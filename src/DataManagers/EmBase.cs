@@ -614,10 +614,10 @@ namespace FenviTec.Publisher.Data.DataManagers
         public virtual bool IsUnique(TChild childToTest)
         {
             // The default is true, so a child whose key property is absent, or whose key value is
-            // null or empty, counts as unique.
+            // null or empty, counts as unique. The ID, the default key, is left to ChildExistsById.
             var isUnique = true;
             Type childType = childToTest.GetType();
-            if (!string.IsNullOrEmpty(KeyFieldName))
+            if (!string.IsNullOrEmpty(KeyFieldName) && KeyFieldName != DefaultIdFieldName)
             {
                 var property = childType.GetProperty(KeyFieldName);
 

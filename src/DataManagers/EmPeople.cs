@@ -87,13 +87,14 @@ namespace FenviTec.Publisher.Data.DataManagers
 
         public int UpdatePersonPin(PeoplePerson newPerson, string oldPin, string newPin)
         {
+            var returnValue = -1;
             if (Update(newPerson) > 0)
             {
-                if (String.IsNullOrEmpty(Child.PIN)) SetPin(newPin);
-                else SetPinCheckOld(oldPin, newPin);
+                var pinSet = String.IsNullOrEmpty(Child.PIN) ? SetPin(newPin) : SetPinCheckOld(oldPin, newPin);
+                if (pinSet) returnValue = Child.ID;
             }
 
-            return Child.ID;
+            return returnValue;
         }
 
         public override int Update(PeoplePerson newPerson)

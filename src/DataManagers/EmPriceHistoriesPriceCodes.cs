@@ -94,9 +94,9 @@ namespace FenviTec.Publisher.Data.DataManagers
             var dmDb = new DmDbSql<PriceHistoriesPriceCode, PriceHistoriesPriceHistoryPriceCode>(
                 ForeignKeyFieldName);
 
-            // The computed column orders rows first by price ordinal, then by history ordinal. For
-            // example, price 3 with history 7 gives 307, which assumes history ordinals stay below
-            // 100. The LEFT JOIN keeps history rows that have no price.
+            // The computed column puts price ordinal before history ordinal, and the rows are
+            // ordered by it below. For example, price 3 with history 7 gives 307, which assumes
+            // history ordinals stay below 100. The LEFT JOIN keeps history rows that have no price.
             var sbSql = new StringBuilder(
                 "SELECT ph.*,\r\n        p.Code,\r\n        p.Name AS PriceName,\r\n        p.Ordinal * 100 + ph.Ordinal,\r\n        (SELECT ProductName FROM tblProduct prod\r\n        WHERE prod.ProductID = ph.ProductID) AS ProductName\r\n\t\t\t\tFROM tblPriceHistory ph\r\n        LEFT JOIN tblPrice p\r\n        ON ph.PriceID = p.PriceID");
 
@@ -113,6 +113,8 @@ namespace FenviTec.Publisher.Data.DataManagers
                     sbSql.Append(" WHERE ").Append(dmDb.GetSqlParamArgs(args, "AND", true));
                 }
             }
+
+            sbSql.Append(" ORDER BY p.Ordinal * 100 + ph.Ordinal");
 
             return dmDb.SelectChildrenByExpression<PriceHistoriesPriceHistoryPriceCode>(sbSql.ToString(), args);
         }

@@ -1,6 +1,7 @@
 namespace FenviTec.Publisher.Data.DataManagers
 {
     using System.Collections.Generic;
+    using System.Linq;
     using FenviTec.Publisher.Data.DataEntities;
     using FenviTec.Publisher.Data.XmlEntities;
 
@@ -11,7 +12,8 @@ namespace FenviTec.Publisher.Data.DataManagers
     {
         /// <summary>
         /// Reads the price histories that meet the filter from the XML store, each with the code
-        /// and name of its price (when there is one) and the name of its product.
+        /// and name of its price (when there is one) and the name of its product, ordered by
+        /// price ordinal, then history ordinal.
         /// </summary>
         /// <param name="filterExpressions">The filter expressions, or null for all.</param>
         /// <returns>A list of PriceHistoriesPriceHistoryPriceCode</returns>
@@ -22,13 +24,16 @@ namespace FenviTec.Publisher.Data.DataManagers
 
             var emPrices = new EmPrices();
             var emProducts = new EmProducts();
+            var ordinals = new Dictionary<PriceHistoriesPriceHistoryPriceCode, int?>();
             foreach (var priceHistory in priceHistories)
             {
                 var price = emPrices.SelectChildById(priceHistory.PriceID);
+                ordinals[priceHistory] = null;
                 if (price != null)
                 {
                     priceHistory.Code = price.Code;
                     priceHistory.PriceName = price.Name;
+                    ordinals[priceHistory] = price.Ordinal * 100 + priceHistory.Ordinal;
                 }
 
                 var product = emProducts.SelectChildById(priceHistory.ProductID);
@@ -38,7 +43,9 @@ namespace FenviTec.Publisher.Data.DataManagers
                 }
             }
 
-            return priceHistories;
+            // Ordered as on the SQL store: price ordinal, then history ordinal, those without a
+            // price first.
+            return priceHistories.OrderBy(priceHistory => ordinals[priceHistory]).ToList();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         {
             if (Child == null) return null;
 
-            var sourceName = !string.IsNullOrEmpty(Child.OrgName) ? Child.OrgName : Child.Surname;
+            var sourceName = (!string.IsNullOrEmpty(Child.OrgName) ? Child.OrgName : Child.Surname) ?? string.Empty;
             var reBuiltName = sourceName.RemoveWhiteSpace().RemovePunctuation();
             var returnValue = new StringBuilder();
 
@@ -46,7 +46,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         {
             if (Child == null) return;
             if (Child.InvoiceNo == 0) Child.InvoiceNo = GetNewMaxValue(ReflectionUtility.GetPropertyName<TransactionHeadersTransactionHeader, long>(i => i.InvoiceNo), null, 0);
-            if (!string.IsNullOrEmpty(Child.TranRef)) Child.TranRef = GetNewTranRef();
+            if (string.IsNullOrEmpty(Child.TranRef)) Child.TranRef = GetNewTranRef();
            
             base.UpdateDefaults();
         }

@@ -259,14 +259,8 @@ namespace FenviTec.Publisher.Data.Interfaces
         [XmlIgnore]
         bool DelOrgIDSpecified { get; set; }
 
-        /// <summary>
-        /// Declared as int together with a Specified flag, like the other Del numeric fields.
-        /// </summary>
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        int DelOrgName { get; set; }
-
-        [XmlIgnore]
-        bool DelOrgNameSpecified { get; set; }
+        string DelOrgName { get; set; }
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         int DelPersonID { get; set; }
@@ -275,22 +269,13 @@ namespace FenviTec.Publisher.Data.Interfaces
         bool DelPersonIDSpecified { get; set; }
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        int DelTitle { get; set; }
-
-        [XmlIgnore]
-        bool DelTitleSpecified { get; set; }
+        string DelTitle { get; set; }
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        int DelName { get; set; }
-
-        [XmlIgnore]
-        bool DelNameSpecified { get; set; }
+        string DelName { get; set; }
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        int DelSurname { get; set; }
-
-        [XmlIgnore]
-        bool DelSurnameSpecified { get; set; }
+        string DelSurname { get; set; }
 
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         string InvTelNo { get; set; }

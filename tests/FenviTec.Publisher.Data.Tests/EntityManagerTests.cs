@@ -37,6 +37,7 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal("Unnamed", stored.ProductName);
                 Assert.Equal(1.25M, stored.BuyPrice);
                 Assert.Null(products.SelectChildById(99));
+                Assert.Null(products.DataManager.Message);
             });
         }
 

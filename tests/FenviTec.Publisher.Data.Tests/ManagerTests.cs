@@ -62,12 +62,17 @@ namespace FenviTec.Publisher.Data.Tests
             {
                 var headers = new EmTransactionHeaders();
                 headers.Insert(new TransactionHeadersTransactionHeader { OrgName = "Acme Ltd.", VersionNo = 1 });
-                var secondId = headers.Insert(new TransactionHeadersTransactionHeader { Surname = "O'Neil", TranRef = "to be replaced" });
+                var secondId = headers.Insert(new TransactionHeadersTransactionHeader { Surname = "O'Neil", DelOrgName = "Acme Ltd.", DelTitle = "Mr", DelName = "Al", DelSurname = "Gray" });
+                var ownRefId = headers.Insert(new TransactionHeadersTransactionHeader { Surname = "Brown", TranRef = "OWN-REF" });
+                var namelessId = headers.Insert(new TransactionHeadersTransactionHeader { TotalAmount = 1M });
 
                 var second = headers.SelectChildById(secondId);
                 Assert.Equal(2, second.InvoiceNo);
                 Assert.Equal("ONEI0000200", second.TranRef);
-                Assert.Equal(new long[] { 2, 1 }, headers.Select(null, null, null).Select(h => h.InvoiceNo));
+                Assert.Equal("Acme Ltd. Mr Al Gray", string.Join(" ", second.DelOrgName, second.DelTitle, second.DelName, second.DelSurname));
+                Assert.Equal("OWN-REF", headers.SelectChildById(ownRefId).TranRef);
+                Assert.Equal("0000400", headers.SelectChildById(namelessId).TranRef);
+                Assert.Equal(new long[] { 4, 3, 2, 1 }, headers.Select(null, null, null).Select(h => h.InvoiceNo));
 
                 headers.SelectChildById(1);
                 Assert.Equal("ACME0000101", headers.GetNewTranRef());
@@ -116,6 +121,10 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal(new[] { "OFR", "STD" }, histories.Select(h => h.Code));
                 Assert.All(histories, h => Assert.Equal("Widget", h.ProductName));
                 Assert.Equal(new decimal[] { 2.00M, 2.50M }, histories.Select(h => h.SellPrice));
+
+                // Unsorted, they come by price ordinal, then history ordinal.
+                var all = new EmPriceHistoriesPriceCodes().Select(null, null, null);
+                Assert.Equal(new[] { "Standard1", "Standard1", "Offer2" }, all.Select(h => h.PriceName + h.Ordinal));
             });
         }
 

@@ -153,6 +153,14 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.Equal("PIN is null.", people.Message);
                 Assert.True(people.SetPin("4321"));
                 Assert.Equal(Hash(people.Person, "4321"), new EmPeople().SelectPersonById(id).PIN);
+
+                // A refused PIN or a refused update gives -1, not the person's ID.
+                Assert.Equal(-1, new EmPeople().UpdatePersonPin(new EmPeople().SelectPersonById(id), "0000", "9999"));
+                var otherId = new EmPeople().InsertPerson(NewPerson("al", "al@example.org", "07700900002"), "s3cret");
+                var other = new EmPeople().SelectPersonById(otherId);
+                other.Username = "jo";
+                Assert.Equal(-1, new EmPeople().UpdatePersonPin(other, null, "1111"));
+                Assert.Null(new EmPeople().SelectPersonById(otherId).PIN);
             });
         }
 

@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
+using FenviTec.Publisher.Data.DataEntities;
+using FenviTec.Publisher.Data.DataInterfaces;
 using FenviTec.Publisher.Data.DataManagers;
+using FenviTec.Publisher.Data.Interfaces;
 using Xunit;
 
 namespace FenviTec.Publisher.Data.Tests
@@ -39,6 +45,36 @@ namespace FenviTec.Publisher.Data.Tests
         }
 
         [Fact]
+        public void AStoredProcedureRunsThroughExecuteNonQueryCmd()
+        {
+            Stores.Run("Sql", () =>
+            {
+                var dataManager = (DmDbSql<Products, ProductsProduct>)new EmProducts().DataManager;
+                var parameters = new List<SqlParameter> { new SqlParameter("@TableName", "tblProduct"), new SqlParameter("@FieldName", "ProductID") };
+
+                Assert.Equal(-1, dataManager.ExecuteNonQueryCmd("uspGetNewIdentity", parameters, CommandType.StoredProcedure));
+                Assert.Null(dataManager.Message);
+            });
+        }
+
+        [Fact]
+        public void AValueWithoutADbTypeIsSentAsVariantAndANullablePropertyIsRead()
+        {
+            Stores.Run("Sql", () =>
+            {
+                Sample.AddPricedProducts();
+                var dataManager = (DmDbSql<Products, ProductsProduct>)new EmProducts().DataManager;
+
+                var parameter = dataManager.GetSqlParams(new List<Argument> { new Argument { ParamName = "@Code", Value = new byte[] { 1 } } }).Single();
+                Assert.Equal(SqlDbType.Variant, parameter.SqlDbType);
+
+                var row = dataManager.SelectChildrenByExpression<PricedRow>("SELECT ProductID, SellPrice FROM tblProduct WHERE ProductID = @ProductID", new List<Argument> { new Argument { ParamName = "@ProductID", Value = 2 } }).Single();
+                Assert.Equal(2, row.ID);
+                Assert.Equal(9.99M, row.SellPrice);
+            });
+        }
+
+        [Fact]
         public void AMissingDatabaseIsReportedByTheDataManager()
         {
             Stores.Run("SqlWrongDatabase", () =>
@@ -62,5 +98,12 @@ namespace FenviTec.Publisher.Data.Tests
                 Assert.True(DateTime.UtcNow - started < TimeSpan.FromSeconds(30));
             });
         }
+    }
+
+    public class PricedRow : IDataEntity
+    {
+        public int ID { get; set; }
+
+        public decimal? SellPrice { get; set; }
     }
 }
