@@ -133,7 +133,7 @@ namespace FenviTec.Publisher.Data.DataManagers
             // The ordinal column falls back to IdFieldName after that has been resolved, so the
             // order of these assignments matters: with no arguments the ordinal column is "ID".
             OrdinalFieldName = ordinalFieldName ?? IdFieldName;
-            OrdinalSortDirection = "Ascending";
+            OrdinalSortDirection = SortOrder.Ascending;
             KeyFieldName = keyFieldName ?? DefaultIdFieldName;
             // Text fields fall back to the resolved key field, which itself falls back to "ID".
             TextFieldNames = textFieldNames ?? KeyFieldName;
@@ -800,7 +800,7 @@ namespace FenviTec.Publisher.Data.DataManagers
 
             // Any direction other than "Ascending", ignoring case, reverses the ascending result.
             // An empty direction keeps it ascending.
-            if (!string.IsNullOrEmpty(sortDir) && !sortDir.Equals("Ascending", StringComparison.InvariantCultureIgnoreCase))
+            if (!string.IsNullOrEmpty(sortDir) && !sortDir.Equals(SortOrder.Ascending, StringComparison.InvariantCultureIgnoreCase))
             {
                 childList.Reverse();
             }

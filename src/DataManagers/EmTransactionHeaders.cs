@@ -20,7 +20,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         {
             KeyFieldName = ReflectionUtility.GetPropertyName<TransactionHeadersTransactionHeader, long>(i => i.InvoiceNo);
             OrdinalFieldName = KeyFieldName;
-            OrdinalSortDirection = "Descending";
+            OrdinalSortDirection = SortOrder.Descending;
         }
 
         #region Transaction reference
