@@ -381,7 +381,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         {
             TParent parent = this.SelectChildrenByFilterExpressions(filterExpressions);
             // Returns the first child that matches the filter, or default when there is none.
-            if (!Equals(parent, default(TParent)) && (parent).Items != null && (parent).Items.Length > 0)
+            if (!Equals(parent, default(TParent)) && parent.Items != null && parent.Items.Length > 0)
             {
                 return parent.Items[0];
             }
@@ -538,7 +538,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
 
         #endregion Delete methods.
 
-        #region Private methodss.
+        #region Private methods.
 
         /// <summary>
         /// Creates and returns an TChild type from a node.
@@ -572,14 +572,9 @@ namespace FenviTec.Publisher.Data.DataInterfaces
             var xmlDoc = new XmlDocument();
             xmlDoc.Load(FileName);
 
-            var newDoc = new XmlDocument();
-
             XmlNode newChildNode = null;
             if (xmlDoc.DocumentElement != null)
             {
-                // The element created here is never attached or used.
-                newDoc.CreateElement(typeof(TParent).Name, xmlDoc.DocumentElement.NamespaceURI);
-
                 var parentEntity = this.CreateParentEntity();
                 parentEntity.Items = new[] { childEntity };
 
@@ -709,7 +704,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
             {
                 if (xmlDoc.DocumentElement != null)
                 {
-                    parentNode = xmlDoc.DocumentElement.SelectSingleNode("//*[@ID=" + "$ID".Replace("$ID", parentNodeId.ToString()) + "]");
+                    parentNode = xmlDoc.DocumentElement.SelectSingleNode("//*[@ID=" + parentNodeId + "]");
                 }
             }
             else
@@ -728,10 +723,10 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         /// </param>
         private static void UpdateSpecifiedFields(TChild entity)
         {
-            var propertyInfospecifiedEnabled = entity.GetType();
+            var entityType = entity.GetType();
             try
             {
-                foreach (PropertyInfo propInf in propertyInfospecifiedEnabled.GetProperties())
+                foreach (PropertyInfo propInf in entityType.GetProperties())
                 {
                     // The && binds tighter than ||, so the name check applies only to bool
                     // properties and the MinValue check only to DateTime ones. Every short, int,
@@ -765,15 +760,15 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         {
             // For example, a property named "Price" looks for a property named "PriceSpecified".
             string propertyInfoSpecifiedName = string.Format("{0}Specified", propInf.Name);
-            PropertyInfo speProp = entity.GetType().GetProperty(propertyInfoSpecifiedName);
+            PropertyInfo specifiedProperty = entity.GetType().GetProperty(propertyInfoSpecifiedName);
 
-            if (speProp != null)
+            if (specifiedProperty != null)
             {
-                speProp.SetValue(entity, true, null);
+                specifiedProperty.SetValue(entity, true, null);
             }
         }
 
-        #endregion Private methodss.
+        #endregion Private methods.
 
         /// <summary>
         /// Gets a new record id based on the current max record id by interfacing with the
@@ -876,7 +871,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         }
 
         /// <summary>
-        /// The EntityDataStorePkName retrieves the XML field that is incumption of the ID of the entity
+        /// The EntityDataStorePkName retrieves the XML field that holds the ID of the entity
         /// </summary>
         public string EntityDataStorePkName
         {
@@ -887,7 +882,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         }
 
         /// <summary>
-        /// The EntityDataStoreForeignKeyName retrieves the XML field that is incumption of the Foreign ID of the entity
+        /// The EntityDataStoreForeignKeyName retrieves the XML field that holds the Foreign ID of the entity
         /// </summary>
         public string EntityDataStoreForeignKeyName
         {
