@@ -191,7 +191,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
         /// <returns>List of SqlParams.</returns>
         public List<SqlParameter> GetSqlParams(List<Argument> sqlArguments)
         {
-            var Parameters = new List<SqlParameter>();
+            var parameters = new List<SqlParameter>();
             if (sqlArguments != null)
             {
                 foreach (Argument prop in sqlArguments)
@@ -206,11 +206,11 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                                               ? prop.Value
                                               : ((DateTime)prop.Value).ToString(DateToStringFormat)
                                };
-                    Parameters.Add(newparam);
+                    parameters.Add(newparam);
                 }
             }
 
-            return Parameters;
+            return parameters;
         }
 
         /// <summary>

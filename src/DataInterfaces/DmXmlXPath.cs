@@ -645,9 +645,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
 
                 var queryReader = new XmlNodeReader(newParentDocEl);
 
-                var parent = (TParent)ser.Deserialize(queryReader);
-
-                return parent;
+                return (TParent)ser.Deserialize(queryReader);
             }
 
             return default(TParent);
@@ -675,9 +673,7 @@ namespace FenviTec.Publisher.Data.DataInterfaces
                 var queryReader = new XmlNodeReader(newEl);
                 var ser = new XmlSerializer(typeof(TParent));
 
-                var parentEntity = (TParent)ser.Deserialize(queryReader);
-
-                return parentEntity;
+                return (TParent)ser.Deserialize(queryReader);
             }
 
             return default(TParent);

@@ -691,8 +691,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         public static List<T> MakeGenericList<T>(T[] list)
         {
             // A null array makes the List constructor throw ArgumentNullException.
-            var returnList = new List<T>(list);
-            return returnList;
+            return new List<T>(list);
         }
 
         /// <summary>

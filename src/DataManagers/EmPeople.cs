@@ -60,7 +60,6 @@ namespace FenviTec.Publisher.Data.DataManagers
 
         public int Insert()
         {
-            const int returnValue = 0;
             Child = CreateNewEntity(Child);
 
             if (IsUnique(Child))
@@ -68,7 +67,7 @@ namespace FenviTec.Publisher.Data.DataManagers
                 return base.Insert(Child);
             }
 
-            return returnValue;
+            return 0;
         }
 
         public int UpdatePerson(PeoplePerson newPerson, string password)

@@ -86,7 +86,7 @@ namespace FenviTec.Publisher.Data.DataManagers
         /// The filter expressions.
         /// </param>
         /// <returns>
-        /// A List of PriceHistoriesPriceHistoryPriceCodex
+        /// A List of PriceHistoriesPriceHistoryPriceCode
         /// </returns>
         private List<PriceHistoriesPriceHistoryPriceCode> SelectPriceHistoriesPriceCodesSql(string filterExpressions)
         {
